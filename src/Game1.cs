@@ -251,7 +251,7 @@ namespace French_Maids
                 poops[i] = new GameObject(Content.Load<Texture2D>("poop"));
             cars = new GameObject[maxcars];
             for (int i = 0; i < maxcars; i++)
-                cars[i] = new GameObject(Content.Load<Texture2D>("CarRl"));
+                cars[i] = new GameObject(Content.Load<Texture2D>("CarRL"));
         }
 
         /// <summary>
