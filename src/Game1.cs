@@ -267,9 +267,8 @@ namespace French_Maids
             text3 = "";
             instructions = true;
             spritetimer = 0;
-			// maid3.ballooncount is not cleared here, so Freeway relies on a hit or delivery to
-			// zero it.
 			maid2.ballooncount = 0;
+			maid3.ballooncount = 0;
             currentsprite = 1;
             birdcount = 0;
             Paused = false;
@@ -449,11 +448,9 @@ namespace French_Maids
                         Exit();
                     }
 
-                // PlayPosition.Seconds is only the seconds part of the time, so this hint would
-                // show again after each full minute.
-                if (videoplayer.PlayPosition.Seconds > 6)
+                if (videoplayer.PlayPosition.TotalSeconds > 6)
                     text = "\n\n\n\n\n\n\n\nPush B to skip";
-                if (videoplayer.PlayPosition.Seconds > 11)
+                if (videoplayer.PlayPosition.TotalSeconds > 11)
                     text = "";
             }
 
