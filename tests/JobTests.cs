@@ -109,12 +109,7 @@ namespace Tests
                     Assert.False(g.Object("balloons", 1).alive);
                 }
                 if (f == 109)
-                {
-                    var poop = g.Object("poops");
-                    poop.alive = true;
-                    poop.position = new Vector2(700, 600);
-                    poop.velocity = Vector2.Zero;
-                }
+                    g.DropOn("maid1");
                 if (f == 110)
                 {
                     Assert.Equal(2, g.Get<int>("lives"));
@@ -276,18 +271,11 @@ namespace Tests
         [Fact]
         public void AHitRumblesWhileItsFlashLastsAndPauseStopsIt()
         {
-            Action<Probe> drop = g =>
-            {
-                var poop = g.Object("poops");
-                poop.alive = true;
-                poop.position = g.Object("maid1").position + new Vector2(0, -40);
-                poop.velocity = Vector2.Zero;
-            };
             Probe.Run(Probe.Stage(1) + "150 Start\n151\n153 quit", (g, f) =>
             {
                 string output = Probe.Output.ToString();
                 if (f == 9 || f == 139)
-                    drop(g);
+                    g.DropOn("maid1");
                 if (f == 11)
                     Assert.EndsWith("rumble 0.40 0.40\n", output);
                 if (f == 128)

@@ -40,6 +40,15 @@ namespace Tests
         public double VideoSeconds => ((dynamic)Get<object>("videoplayer")).PlayPosition.TotalSeconds;
         public bool VideoIs(string clip) => Get<object>("videoplayer").GetType().GetField("video", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Get<object>("videoplayer")) == Get<object>(clip);
         public GameObject Object(string field, int i = 0) => field.EndsWith("s") ? Get<GameObject[]>(field)[i] : Get<GameObject>(field);
+        // Places a still dropping just above a carrier, for the next Update to find.
+        public void DropOn(string carrier, int poop = 0)
+        {
+            var dropping = Object("poops", poop);
+            dropping.alive = true;
+            dropping.position = Object(carrier).position + new Vector2(0, -40);
+            dropping.velocity = Vector2.Zero;
+        }
+
         static FieldInfo Field(string name) => typeof(Game1).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance);
 
         // Runs the script to its last step, where it quits, unless the game is expected to quit first.

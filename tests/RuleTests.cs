@@ -126,12 +126,8 @@ namespace Tests
                     bird.alive = true;
                     bird.position = new Vector2(550, 300);
                     bird.velocity = new Vector2(-2, 0);
-                    foreach (var (poop, carrier) in new[] { (0, "maid1"), (1, "maid3") })
-                    {
-                        g.Object("poops", poop).alive = true;
-                        g.Object("poops", poop).position = g.Object(carrier).position;
-                        g.Object("poops", poop).velocity = Vector2.Zero;
-                    }
+                    g.DropOn("maid1", 0);
+                    g.DropOn("maid3", 1);
                 }
                 if (f == 11)
                 {
@@ -257,12 +253,7 @@ namespace Tests
             string output = Probe.Run(Probe.Pick(4) + "12 DPadDown\n13\n14 DPadLeft\n15\n16 B\n17\n18 A\n19\n20 A\n21\n40 quit", (g, f) =>
             {
                 if (f == 21)
-                {
-                    var poop = g.Object("poops");
-                    poop.alive = true;
-                    poop.position = g.Object("maid1").position + new Vector2(0, -40);
-                    poop.velocity = Vector2.Zero;
-                }
+                    g.DropOn("maid1");
                 if (f == 22)
                     Assert.True(g.Object("maid1").hit);
             });
