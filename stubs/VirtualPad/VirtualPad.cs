@@ -29,8 +29,8 @@ namespace VirtualPad
 
         readonly Dictionary<int, string[]> steps = new Dictionary<int, string[]>();
         readonly IntPtr sdl;
-        int deviceIndex = -1;
-        IntPtr joystick;
+        readonly int deviceIndex;
+        readonly IntPtr joystick;
         public int Frame { get; private set; }
 
         // The script: one line per step, "FRAME NAMES...", '#' starting a comment.
