@@ -212,7 +212,7 @@ namespace French_Maids
             PXEB4 = Content.Load<SoundEffect>("PXEB4");
 
             PXEC1 = Content.Load<SoundEffect>("PXEC1");
-            PXEC2 = Content.Load<SoundEffect>("PXEC1");
+            PXEC2 = Content.Load<SoundEffect>("PXEC2");
 
             PXES1 = Content.Load<SoundEffect>("PXES1");
             PXES2 = Content.Load<SoundEffect>("PXES2");
@@ -1156,7 +1156,7 @@ namespace French_Maids
                         maid2.velocity += new Vector2(0, 0.046f);
                 }
                 //If on trampoline
-                if (maid2.position.Y > 500 && maid2.position.Y < 510 && Math.Abs(maid2.position.X - trampoline.position.X) < 200 && lives > 0)
+                if (maid2.position.Y > 500 && maid2.position.Y < 510 && Math.Abs(maid2.position.X - trampoline.position.X) < 200 && lives > 0 && !Paused)
                 {
                     // The upward launch is always -6, however fast she was falling.
                     maid2.velocity = new Vector2(maid2.velocity.X + (trampoline.position.X - maid2.position.X) / 200, -6f);
@@ -1391,7 +1391,7 @@ namespace French_Maids
                 {
                     // Droppings bounce off the trampoline in a 10-pixel band, the same way the
                     // maid does, with a weaker -4.5 launch.
-                    if (item.position.Y > 570 && item.position.Y < 580 && Math.Abs(item.position.X - trampoline.position.X) < 200 && lives > 0)
+                    if (item.position.Y > 570 && item.position.Y < 580 && Math.Abs(item.position.X - trampoline.position.X) < 200 && lives > 0 && !Paused)
                     {
                         item.velocity = new Vector2(item.velocity.X + (trampoline.position.X - item.position.X) / 200, -4.5f);
                         bounce.Play();
