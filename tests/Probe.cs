@@ -54,7 +54,6 @@ namespace Tests
         // Runs the script to its last step, where it quits, unless the game is expected to quit first.
         public static string Run(string script, Action<Probe, int> each, bool quitsByItself = false)
         {
-            int last = script.Split('\n').Where(l => l.Trim() != "").Max(l => int.Parse(l.Split(' ')[0]));
             var console = Console.Out;
             Output = new StringWriter();
             Console.SetOut(Output);
@@ -63,7 +62,7 @@ namespace Tests
                 using (var game = new Probe(script, each))
                 {
                     game.Run();
-                    Assert.Equal(quitsByItself, game.Frame <= last);
+                    Assert.Equal(quitsByItself, game.Frame <= game.steps.Keys.Max());
                 }
             }
             finally

@@ -27,7 +27,7 @@ namespace VirtualPad
             public IntPtr name, userdata, Update, SetPlayerIndex, Rumble, RumbleTriggers, SetLED, SendEffect;
         }
 
-        readonly Dictionary<int, string[]> steps = new Dictionary<int, string[]>();
+        protected readonly Dictionary<int, string[]> steps = new Dictionary<int, string[]>();
         readonly IntPtr sdl;
         readonly int deviceIndex;
         readonly IntPtr joystick;
