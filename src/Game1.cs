@@ -1552,8 +1552,7 @@ namespace French_Maids
                                     erinh4.Play();
                                 vibe = 0.6f;
                                 if (item.istruck)
-                                    if (item.istruck)
-                                        vibe = 1f;
+                                    vibe = 1f;
                                 maid3.timer = -40;
                                 maid3.ballooncount = 0;
                                 maid3.color = Color.Red;
