@@ -1453,9 +1453,8 @@ namespace French_Maids
             {
                 TogglePause();
 
-                // gametimer is set to -200 at a wave change and is never incremented in this
-                // stage, because Update only runs it while unpaused and nothing resets it here.
-                // The check is about whether that wave message should be cleared.
+                // gametimer is set to -200 at a wave change, and Update counts it up while
+                // unpaused, so the wave message is cleared once it is back above 0.
                 if (gametimer > 0 && !Paused)
                     text = "";
                 if (lives <= 0)
